@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class NewGame : MonoBehaviour {
+
+	void OnMouseDown() {
+		
+		Manager.game_mode = "new_game";
+		 
+	}
+}

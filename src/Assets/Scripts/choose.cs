@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class choose : MonoBehaviour {
+
+	void OnMouseDown() {
+		
+		Manager.answer = GetComponent<Text>().text;
+		 
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class quit : MonoBehaviour {
+
+	void OnMouseDown() {
+		
+			Manager.game_mode = "exit";
+
+	}
+}

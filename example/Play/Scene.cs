@@ -71,10 +71,15 @@ public static class Scene {
 		return true;
 	}
 
+	// Whether the object stands on screen: its x between 0 and Manager.bounds_x.
+	public static bool OnScreen(string tag) {
+		float x = GameObject.FindGameObjectWithTag(tag).transform.position.x;
+		return x >= 0 && x <= Manager.bounds_x;
+	}
+
 	public static void Print() {
 		foreach (var screen in screens) {
-			float x = GameObject.FindGameObjectWithTag(screen.tag).transform.position.x;
-			if (x < 0 || x > Manager.bounds_x)
+			if (!OnScreen(screen.tag))
 				continue;
 			Console.WriteLine("[" + screen.tag + "] buttons: " + screen.buttons);
 			foreach (string tag in screen.texts) {

@@ -22,7 +22,6 @@ public class GameTests {
 
 	static GameObject Find(string tag) => GameObject.FindGameObjectWithTag(tag);
 	static string Label(string tag) => Find(tag).GetComponent<Text>().text;
-	static bool OnScreen(string tag) => Find(tag).transform.position.x >= 0 && Find(tag).transform.position.x <= Manager.bounds_x;
 	static bool Shown(string tag) => Find(tag).transform.localScale.x != 0;
 	static string[] Answers => new[] { Label("result1"), Label("result2"), Label("result3") };
 	static List<GameObject> Items => PlayerLoop.objects.FindAll(item => item.GetComponent<FallingItem>() != null);
@@ -58,8 +57,8 @@ public class GameTests {
 	public void NewGameResetsAndAsksTheFirstQuestion() {
 		Scene.Click("NewGame");
 		Assert.Contains("sound: sound1", output.ToString());
-		Assert.True(OnScreen("game_interfaces"));
-		Assert.False(OnScreen("main_menu"));
+		Assert.True(Scene.OnScreen("game_interfaces"));
+		Assert.False(Scene.OnScreen("main_menu"));
 		Assert.Equal(Manager.max_timeToDisplay - Scene.dt, Manager.timeToDisplay);
 		Assert.Equal("QUESTION # 1", Label("quest_num"));
 		Assert.Equal("YOUR SCORE: 0", Label("user_score"));
@@ -134,10 +133,10 @@ public class GameTests {
 			Scene.Click("NewGame");
 			Manager.game_score = band.score;
 			Scene.Play(59.9);
-			Assert.True(OnScreen("game_interfaces"));
+			Assert.True(Scene.OnScreen("game_interfaces"));
 			Scene.Play(0.2);
-			Assert.False(OnScreen("game_interfaces"));
-			Assert.True(OnScreen("user_menu"));
+			Assert.False(Scene.OnScreen("game_interfaces"));
+			Assert.True(Scene.OnScreen("user_menu"));
 			Assert.Equal(band.score.ToString(), Label("game_score"));
 			Assert.Equal(band.rating, Label("game_score_title"));
 			foreach (string tag in new[] { "game_score", "game_score_title", "game_over_title", "game_over_title2" })
@@ -151,9 +150,9 @@ public class GameTests {
 		Answer(true);
 		Scene.Play(61);
 		Scene.Click("quit");
-		Assert.True(OnScreen("main_menu"));
-		Assert.False(OnScreen("user_menu"));
-		Assert.False(OnScreen("game_interfaces"));
+		Assert.True(Scene.OnScreen("main_menu"));
+		Assert.False(Scene.OnScreen("user_menu"));
+		Assert.False(Scene.OnScreen("game_interfaces"));
 		Assert.Equal(0, Manager.game_score);
 		Assert.Equal(0, Manager.total_qwestions);
 		Assert.Equal(Manager.max_timeToDisplay, Manager.timeToDisplay);

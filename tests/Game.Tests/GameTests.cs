@@ -154,7 +154,7 @@ public class GameTests {
 		Assert.False(Scene.OnScreen("user_menu"));
 		Assert.False(Scene.OnScreen("game_interfaces"));
 		Assert.Equal(0, Manager.game_score);
-		Assert.Equal(0, Manager.total_qwestions);
+		Assert.Equal(0, Manager.total_questions);
 		Assert.Equal(Manager.max_timeToDisplay, Manager.timeToDisplay);
 	}
 

@@ -22,7 +22,7 @@ public class Manager : MonoBehaviour {
 	
 	public static int displayed_fail_time;
 	
-	public static int total_qwestions;
+	public static int total_questions;
 
 	public Animator clock_animator; 
 	public int ItemIndex;
@@ -59,8 +59,8 @@ public class Manager : MonoBehaviour {
 		
 			timeToDisplay = max_timeToDisplay;
 			game_score = 0;
-			total_qwestions = 0;
-			GameObject.FindGameObjectWithTag("quest_num").GetComponent<Text>().text = "QUESTION # " + total_qwestions;
+			total_questions = 0;
+			GameObject.FindGameObjectWithTag("quest_num").GetComponent<Text>().text = "QUESTION # " + total_questions;
 			GameObject.FindGameObjectWithTag("user_score").GetComponent<Text>().text = "YOUR SCORE: " + game_score;
 			
 			g_object1 = GameObject.FindGameObjectWithTag("game_interfaces");
@@ -159,7 +159,7 @@ public class Manager : MonoBehaviour {
 			
 			timeToDisplay = max_timeToDisplay;
 			game_score = 0;
-			total_qwestions = 0;
+			total_questions = 0;
 			
 			g_object1 = GameObject.FindGameObjectWithTag("user_menu");
 			position = g_object1.transform.position;
@@ -255,8 +255,8 @@ public class Manager : MonoBehaviour {
 	 
 	 
 	public void new_quest() {
-		total_qwestions++;
-		GameObject.FindGameObjectWithTag("quest_num").GetComponent<Text>().text = "QUESTION # " + total_qwestions;
+		total_questions++;
+		GameObject.FindGameObjectWithTag("quest_num").GetComponent<Text>().text = "QUESTION # " + total_questions;
 		
 		string quest = null;
 		int i;

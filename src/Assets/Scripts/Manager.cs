@@ -269,18 +269,18 @@ public class Manager : MonoBehaviour {
 		int random_operator = UnityEngine.Random.Range(0, 4); 
 		
 		if (random_operator == 0) {
-			a = (float)(Math.Round((double)UnityEngine.Random.Range(9.99f, 100), 2));
-			b = (float)(Math.Round((double)UnityEngine.Random.Range(0.01f, a), 2));
+			a = (float)Math.Round(UnityEngine.Random.Range(9.99f, 100), 2);
+			b = (float)Math.Round(UnityEngine.Random.Range(0.01f, a), 2);
 			
-			total_res = (float)Math.Round((double)(a - b),2);
+			total_res = (float)Math.Round(a - b,2);
 			quest = a + " - " + b;
 		}
 		
 		if (random_operator == 1) {
-			a = (float)(Math.Round((double)UnityEngine.Random.Range(0.01f, 100), 2));
-			b = (float)(Math.Round((double)UnityEngine.Random.Range(0.01f, 100), 2));
+			a = (float)Math.Round(UnityEngine.Random.Range(0.01f, 100), 2);
+			b = (float)Math.Round(UnityEngine.Random.Range(0.01f, 100), 2);
 			
-			total_res = (float)Math.Round((double)(a + b),2);
+			total_res = (float)Math.Round(a + b,2);
 			quest = a + " + " + b;
 		}
 		
@@ -288,7 +288,7 @@ public class Manager : MonoBehaviour {
 			a = (float)(Math.Round((double)UnityEngine.Random.Range(0, 100), 2));
 			b = (float)(Math.Round((double)UnityEngine.Random.Range(2, 11), 2));
 			
-			total_res = (float)Math.Round((double)(a / b),2);
+			total_res = (float)Math.Round(a / b,2);
 			quest = a + " : " + b;
 		}
 		
@@ -296,15 +296,15 @@ public class Manager : MonoBehaviour {
 			a = (float)(Math.Round((double)UnityEngine.Random.Range(1, 50), 2));
 			b = (float)(Math.Round((double)UnityEngine.Random.Range(2, 11), 2));
 			
-			total_res = (float)Math.Round((double)(a * b),2);
+			total_res = (float)Math.Round(a * b,2);
 			quest = a + " * " + b;
 		}
 		for (i = 0; i < 3; i++)
 		{
 			if (UnityEngine.Random.Range(0, 2) == 0)
-				results[i] = Math.Round((double)(total_res - UnityEngine.Random.Range(total_res/1.95f, total_res)),2).ToString();
+				results[i] = Math.Round(total_res - UnityEngine.Random.Range(total_res/1.95f, total_res),2).ToString();
 			else
-				results[i] = Math.Round((double)(total_res + UnityEngine.Random.Range(0.01f, 9.99f)),2).ToString();
+				results[i] = Math.Round(total_res + UnityEngine.Random.Range(0.01f, 9.99f),2).ToString();
 		} 
 		results[UnityEngine.Random.Range(0, 3)] = total_res.ToString(); 
 		

@@ -15,7 +15,7 @@ public class UserMenu : MonoBehaviour {
 		bounds_x = Screen.width / (Screen.height/2 / Camera.main.orthographicSize);
 		
 		if (Screen.width < Screen.height)
-		scaleOfLogo = (float)Math.Round((double)((bounds_x-0.5f)/5.88f),2);
+		scaleOfLogo = (float)Math.Round((bounds_x-0.5f)/5.88f,2);
 		else scaleOfLogo = 1.2f;
 		
 		transform.localScale = new Vector3(scaleOfLogo, scaleOfLogo, -12);

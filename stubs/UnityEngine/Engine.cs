@@ -56,12 +56,8 @@ namespace UnityEngine {
 			return component;
 		}
 
-		public Component GetComponent(Type type) {
-			return components.Find(type.IsInstanceOfType);
-		}
-
 		public T GetComponent<T>() where T : Component {
-			return (T)GetComponent(typeof(T));
+			return (T)components.Find(component => component is T);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag) {

@@ -13,12 +13,12 @@ public class FallingItem : MonoBehaviour {
 			gameObject.transform.position = new Vector3(Random.Range(0, Manager.bounds_x), Random.Range(10, 20), -9);
 			gameObject.transform.Rotate(Random.Range(-10, 10), 0, 0);
 			speed = Random.Range(0.05f, 0.1f);
-			element_animator = (Animator)gameObject.GetComponent(typeof(Animator));
+			element_animator = gameObject.GetComponent<Animator>();
 			element_animator.SetInteger("anm", Random.Range(1, 2));
 			element_animator.speed = 30;
 		} 
 	
-		element_animator = (Animator)gameObject.GetComponent(typeof(Animator));
+		element_animator = gameObject.GetComponent<Animator>();
 		element_animator.speed = 1;
 		Vector3 newPosition = gameObject.transform.position;
 		newPosition.y -= speed;

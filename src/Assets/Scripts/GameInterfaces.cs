@@ -5,7 +5,7 @@ public class GameInterfaces : MonoBehaviour {
 	public float bounds_x;
 
 	public virtual  void Start() {
-		float scale = default(float);
+		float scale;
 		
 		bounds_x = Screen.width / ((Screen.height/2) / Camera.main.orthographicSize);
 		if (Screen.width < Screen.height)
@@ -14,10 +14,9 @@ public class GameInterfaces : MonoBehaviour {
 			scale = 1.2f;
 		gameObject.transform.localScale = new Vector3(scale, scale, -10);
 		
-		float newPosition = -1000;
-		Vector3 newPosition0 = gameObject.transform.position;
-		newPosition0.x = newPosition;
-		gameObject.transform.position = newPosition0;
+		Vector3 position = gameObject.transform.position;
+		position.x = -1000;
+		gameObject.transform.position = position;
 	}
 	
 	public virtual  void Update() {

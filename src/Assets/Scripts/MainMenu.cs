@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class MainMenu : MonoBehaviour {
 	public virtual  void Start() {
-		float scale = default(float);
+		float scale;
 		
 		if (Screen.width < Screen.height)
 			scale = (Manager.bounds_x+3) / (gameObject.renderer.bounds.size.x);
@@ -11,10 +11,9 @@ public class MainMenu : MonoBehaviour {
 			scale = 1.5f;
 		gameObject.transform.localScale = new Vector3(scale, scale, -10);
 
-		float newPosition = Manager.bounds_x / 2;
-		Vector3 newPosition0 = gameObject.transform.position;
-		newPosition0.x = newPosition;
-		gameObject.transform.position = newPosition0;
+		Vector3 position = gameObject.transform.position;
+		position.x = Manager.bounds_x / 2;
+		gameObject.transform.position = position;
 	}
 	
 	public virtual  void Update() {

@@ -10,15 +10,15 @@ public class UserMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		float scaleOfLogo;
+		float scale;
 		
 		bounds_x = Screen.width / (Screen.height/2 / Camera.main.orthographicSize);
 		
 		if (Screen.width < Screen.height)
-		scaleOfLogo = (float)Math.Round((bounds_x-0.5f)/5.88f,2);
-		else scaleOfLogo = 1.2f;
+		scale = (float)Math.Round((bounds_x-0.5f)/5.88f,2);
+		else scale = 1.2f;
 		
-		transform.localScale = new Vector3(scaleOfLogo, scaleOfLogo, -12);
+		transform.localScale = new Vector3(scale, scale, -12);
 		Vector3 position = transform.position;
 		position.x = -1000;
 		transform.position = position;
